@@ -1596,6 +1596,7 @@ namespace CALTAVIA.Event {
 				return;
 			// The locked flag is raised only around the handler call. It stays set while a handler
 			// re-enters this node.
+			bool wasLocked = locked;
 			locked = true;
 			switch(mHandlerType)
 			{
@@ -1646,7 +1647,7 @@ namespace CALTAVIA.Event {
 					handlerGeneral(er);
 					break;
 			}
-			locked = false;
+			locked = wasLocked;
 		}
 
 		/// <summary>
@@ -2121,6 +2122,7 @@ namespace CALTAVIA.Event {
 			// Only the handler delegates are cleared here. Type, priority and filter state are
 			// left as they are.
 			handler = null;
+			handlerGeneral = null;
 			handlerSource = null;
 			handlerSourceArg1 = null;
 			handlerSourceArg2 = null;

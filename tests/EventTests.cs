@@ -49,6 +49,13 @@ namespace CALTAVIA.Event.Tests {
 
 			Assert.Equal(new[] { 1, -1, -2 }, seen);
 			Assert.Equal(1, ev.CountHandlers);
+
+			// A once-handler that triggers its own event: the outer call still reaches the rest.
+			seen.Clear();
+			ev.AddHandler((s, n) => { if (n == 3) ev.Trigger("s", 4); }, priority: 1, once: true);
+			ev.Trigger("s", 3);
+			Assert.Equal(new[] { -4, -3 }, seen);
+			Assert.Equal(1, ev.CountHandlers);
 		}
 
 		[Fact]

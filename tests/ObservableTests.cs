@@ -23,6 +23,7 @@ namespace CALTAVIA.Event.Tests {
 			val.Value = "a";
 			val.Value = "b";
 			val.Value = null;
+			Assert.Equal("", val.ToString());
 			val.Value = null;
 			val.Value = "c";
 
@@ -103,7 +104,9 @@ namespace CALTAVIA.Event.Tests {
 			dic["b"] = 5;
 			dic["c"] = 3;
 			Assert.Throws<ArgumentException>(() => dic.Add("a", 9));
-			Assert.True(dic.Remove(new KeyValuePair<string, int>("b", 99)));
+			Assert.False(dic.Remove(new KeyValuePair<string, int>("b", 99)));
+			Assert.Equal(5, dic["b"]);
+			Assert.True(dic.Remove(new KeyValuePair<string, int>("b", 5)));
 			Assert.False(dic.Remove("z"));
 			Assert.True(dic.Remove("c"));
 			dic.Clear();

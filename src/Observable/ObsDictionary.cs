@@ -91,9 +91,7 @@ namespace CALTAVIA.Event.Observable {
 
 		// 移除
 		public bool Remove(KeyValuePair<TKey, TValue> item) {
-			// Removes by key only. The pair's value is not compared, so the entry is removed even
-			// if it holds a different value.
-			return Remove(item.Key);
+			return Contains(item) && Remove(item.Key);
 		}
 
 		public bool Remove(TKey key) {

@@ -118,7 +118,7 @@ namespace CALTAVIA.Event.Observable {
 
 		// 转换
 		public override string ToString() {
-			return Value.ToString();
+			return Value?.ToString() ?? string.Empty;
 		}
 		
 		
