@@ -47,12 +47,12 @@ namespace CALTAVIA.Event.Observable {
 				// 检查有无绑定，如有更改绑定值
 				if (mBindings.IsNotBlank()) {
 					foreach (var obj in mBindings!) {
-						var proto = obj.Key;
+						var proxy = obj.Key;
 						// The proxy that started the change already set its own value in its
 						// setter, so it is skipped.
-						if (proto != source) {
-							proto.mValue = newValue;
-							proto.Trigger(oldValue, mValue); // 触发
+						if (proxy != source) {
+							proxy.mValue = newValue;
+							proxy.Trigger(oldValue, mValue); // 触发
 						}
 					}
 				}
