@@ -112,7 +112,7 @@ namespace CALTAVIA.Event.Observable {
 		#endregion
 
 		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() {
-			return ((System.Collections.IEnumerable)mDic).GetEnumerator();
+			return mDic.GetEnumerator();
 		}
 
 		// 释放
